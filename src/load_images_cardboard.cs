@@ -22,6 +22,8 @@ public class load_images_cardboard : MonoBehaviour {
 	public virtual void Start() {
 		System.IO.DirectoryInfo info = System.IO.Directory.CreateDirectory ("sdcard/PriroDor");
 		string[] fileEntries = System.IO.Directory.GetFiles ("sdcard/PriroDor");
+		// GetFiles lists in no set order; sorted by name, Slide1 comes first and the slides show in order.
+		System.Array.Sort (fileEntries, StringComparer.Ordinal);
 		string firstItem = default(string);
 		int create_bool = default(int);
 		if (UnityScript.Lang.Extensions.get_length(fileEntries) > 0) {

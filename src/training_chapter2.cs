@@ -33,8 +33,8 @@ public class training_chapter2 : MonoBehaviour
 
     /// <summary>
     /// Steps by press count: 1 heatmap text, 2 heatmap on, 3 freeze quads on grey room, 4
-    /// lens-flare text, 5 flare, 6 microphone text with skip, 7 live microphone playback, 9 chapter
-    /// 3. Press 8 does nothing.
+    /// lens-flare text, 5 flare, 6 microphone text with skip, 7 live microphone playback with the
+    /// next-chapter button, 8 chapter 3.
     /// </summary>
     public virtual void next_feature()
     {
@@ -123,12 +123,12 @@ public class training_chapter2 : MonoBehaviour
                                 {
                                     if (counter == 8)
                                     {
+                                        SceneManager.LoadScene("Training/training_room_chapter3");
                                     }
                                     else
                                     {
                                         if (counter == 9)
                                         {
-                                            SceneManager.LoadScene("Training/training_room_chapter3");
                                         }
                                     }
                                 }

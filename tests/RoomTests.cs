@@ -14,13 +14,14 @@ public class RoomTests
 {
     /// <summary>
     /// Writes the files under /sdcard/PriroDor, where the device's file:/// URLs point, each holding
-    /// its own name, and returns what each load_image call shows: a built-in slide's name or the
+    /// its own name (and removes them after), and returns what each load_image call shows: a built-in slide's name or the
     /// content of the file loaded.
     /// </summary>
     static List<string> ShowSlides(string[] files, int calls)
     {
         string working = Directory.GetCurrentDirectory();
         Directory.SetCurrentDirectory("/");
+        bool had_sdcard = Directory.Exists("sdcard");
         Directory.CreateDirectory("sdcard/PriroDor");
         foreach (string file in files) File.WriteAllText("sdcard/PriroDor/" + file, file);
         try
@@ -39,6 +40,7 @@ public class RoomTests
         finally
         {
             foreach (string file in files) File.Delete("sdcard/PriroDor/" + file);
+            if (!had_sdcard) Directory.Delete("sdcard", true);
             Directory.SetCurrentDirectory(working);
         }
     }

@@ -18,6 +18,7 @@ public class load_images_cardboard : MonoBehaviour {
 	public UnityScript.Lang.Array image_array = new UnityScript.Lang.Array ();
 	public UnityScript.Lang.Array image_test = new UnityScript.Lang.Array ();
 	public int slide_toggle_round;
+	public Texture2D slide_texture;
 
 	public virtual void Start() {
 		System.IO.DirectoryInfo info = System.IO.Directory.CreateDirectory ("sdcard/PriroDor");
@@ -101,8 +102,10 @@ public class load_images_cardboard : MonoBehaviour {
 				if ((i == num_trigger && num_trigger >= 4)) {
 					int index_section = num_trigger - 4;
 					// A fresh 4x4 placeholder is created each time, because LoadImageIntoTexture
-					// resizes the target texture to fit the image.
-					GetComponent<Renderer> ().material.mainTexture = new Texture2D (4, 4, TextureFormat.DXT1, false);
+					// resizes the target texture to fit the image; the one before is destroyed.
+					Destroy (slide_texture);
+					slide_texture = new Texture2D (4, 4, TextureFormat.DXT1, false);
+					GetComponent<Renderer> ().material.mainTexture = slide_texture;
 					image = ((WWW)(image_array [index_section]));
 					image.LoadImageIntoTexture (((Texture2D)(GetComponent<Renderer> ().material.mainTexture)));
 				} else {
@@ -132,7 +135,9 @@ public class load_images_cardboard : MonoBehaviour {
 		} else {
 			for (int i = 0; i <= num_trigger; i++) {
 				if ((i == num_trigger && image_array.length != 0)) {
-					GetComponent<Renderer> ().material.mainTexture = new Texture2D (4, 4, TextureFormat.DXT1, false);
+					Destroy (slide_texture);
+					slide_texture = new Texture2D (4, 4, TextureFormat.DXT1, false);
+					GetComponent<Renderer> ().material.mainTexture = slide_texture;
 					image = ((WWW)(image_array [num_trigger]));
 					image.LoadImageIntoTexture (((Texture2D)(GetComponent<Renderer> ().material.mainTexture)));
 				}

@@ -3,7 +3,7 @@ using System;
 
 [System.Serializable]
 public class quit_app : MonoBehaviour {
-	public int reset_time_quit_app;
+	public float reset_time_quit_app;
 	public int e;
 
 	public quit_app() {}
@@ -12,8 +12,7 @@ public class quit_app : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// While hovered, quits after more than 2 whole seconds or on a click. The start time is
-	/// truncated to seconds, so the real wait is between 1 and 2 s.
+	/// While hovered, quits after more than 2 seconds or on a click.
 	/// </summary>
 	public virtual void Update() {
 		if (e == 1) {
@@ -27,7 +26,7 @@ public class quit_app : MonoBehaviour {
 
 
 	public virtual void exit_app_button_hover() {
-		reset_time_quit_app = (int)Time.time;
+		reset_time_quit_app = Time.time;
 		e = 1;
 	}
 

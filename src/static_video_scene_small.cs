@@ -3,7 +3,7 @@ using System;
 
 [System.Serializable]
 public class static_video_scene_small : MonoBehaviour {
-	public int reset_time_quit_app;
+	public float reset_time_quit_app;
 	public int e;
 	public GameObject movie_to_destroy;
 	public int static_selected_cursor;
@@ -20,7 +20,6 @@ public class static_video_scene_small : MonoBehaviour {
 	public virtual void Update() {
 		if (e == 1) {
 			if (static_selected_cursor == 0) GameObject.Find("Gaze Pointer Cursor Rotate").GetComponent<Renderer>().enabled = true;
-			// reset_time_quit_app holds whole seconds, so the real wait is between 1.5 and 2.5 s.
 			if ((Input.GetMouseButtonDown(0) || (Time.time - reset_time_quit_app > (float)(2.5)))) {
 				static_selected_cursor = 1;
 				GameObject.Find("static_image").GetComponent<Renderer>().enabled = true;
@@ -37,7 +36,7 @@ public class static_video_scene_small : MonoBehaviour {
 
 
 	public virtual void exit_button_hover() {
-		reset_time_quit_app = (int)Time.time;
+		reset_time_quit_app = Time.time;
 		GameObject.Find("Gaze Pointer Cursor").GetComponent<Renderer>().enabled = false;
 		e = 1;
 	}

@@ -107,9 +107,10 @@ public class training_chapter2 : MonoBehaviour
                                     // start.
                                     user_source.clip = Microphone.Start(null, true, 100, 44100);
                                     // Busy-waits on the main thread until the first sample
-                                    // arrives; with no working microphone the position stays 0 and
-                                    // the frame never finishes.
-                                    while (!!!(Microphone.GetPosition(null) > 0))
+                                    // arrives, for at most a second: with no working microphone
+                                    // the position stays 0.
+                                    float mic_wait_start = Time.realtimeSinceStartup;
+                                    while (!!!(Microphone.GetPosition(null) > 0) && Time.realtimeSinceStartup - mic_wait_start < 1)
                                     {
                                     }
 
@@ -123,6 +124,7 @@ public class training_chapter2 : MonoBehaviour
                                 {
                                     if (counter == 8)
                                     {
+                                        Microphone.End(null);
                                         SceneManager.LoadScene("Training/training_room_chapter3");
                                     }
                                     else
@@ -142,6 +144,7 @@ public class training_chapter2 : MonoBehaviour
 
     public virtual void exit_to_chapter0()
     {
+        Microphone.End(null);
         SceneManager.LoadScene("Training/training_room_chapter0");
     }
 

@@ -167,17 +167,23 @@ namespace UnityEngine
         static Stopwatch clock;
         static int samples, frequency;
 
+        // The devices plugged in; a test may empty it to stand for a phone without a microphone.
+        public static string[] devices { get; set; } = { "Microphone" };
+
+        // With no device there is no recording: no clip, and the position stays 0.
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
         {
             Microphone.frequency = frequency;
             samples = lengthSec * frequency;
-            clock = Stopwatch.StartNew();
-            return new AudioClip { name = "Microphone" };
+            clock = devices.Length > 0 ? Stopwatch.StartNew() : null;
+            return clock == null ? null : new AudioClip { name = "Microphone" };
         }
 
         // Samples recorded since Start, by the clock, wrapping round the looped clip.
         public static int GetPosition(string deviceName) =>
             clock == null ? 0 : (int)((long)(clock.Elapsed.TotalSeconds * frequency) % samples);
+
+        public static void End(string deviceName) => clock = null;
     }
 
     public class WWW
@@ -247,7 +253,11 @@ namespace UnityEngine
 
     public static class Time
     {
+        static readonly Stopwatch since_start = Stopwatch.StartNew();
+
         public static float time { get; internal set; }
+        // The real clock, which moves on within a frame too.
+        public static float realtimeSinceStartup => (float)since_start.Elapsed.TotalSeconds;
     }
 
     public static class Input

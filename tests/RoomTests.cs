@@ -17,7 +17,7 @@ public class RoomTests
     /// its own name (and removes them after), and returns what each load_image call shows: a built-in slide's name or the
     /// content of the file loaded.
     /// </summary>
-    static List<string> ShowSlides(string[] files, int calls)
+    static List<string> ShowSlides(string[] files, int calls, List<Texture> textures = null)
     {
         string working = Directory.GetCurrentDirectory();
         Directory.SetCurrentDirectory("/");
@@ -33,6 +33,7 @@ public class RoomTests
             {
                 slides.load_image();
                 Texture2D texture = (Texture2D)slides.GetComponent<Renderer>().material.mainTexture;
+                textures?.Add(texture);
                 shown.Add(texture.name ?? Encoding.UTF8.GetString(texture.GetRawTextureData()));
             }
             return shown;
@@ -59,6 +60,15 @@ public class RoomTests
     {
         string[] files = Enumerable.Range(1, 12).Select(i => $"Slide{i}.png").ToArray();
         Assert.Equal(files, ShowSlides(files, 16).Skip(4));
+    }
+
+    [Fact]
+    public void Each_downloaded_slide_shown_frees_the_texture_of_the_one_before()
+    {
+        List<Texture> textures = new List<Texture>();
+        ShowSlides(new[] { "Slide1.png", "Slide2.png" }, 8, textures);
+        Assert.All(textures.Skip(4).SkipLast(1), texture => Assert.True(texture == null));
+        Assert.True(textures.Last() != null && textures[3] != null);
     }
 
     /// <summary>Serves the logo at /logo.png on 127.0.0.1 and answers 404 for anything else.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -137,6 +138,24 @@ public class TrainingTests
         Stage.Hidden(chapter.button_next, chapter.skip_button, chapter.audio_feedback_desc);
         chapter.next_feature();
         Assert.Equal("Training/training_room_chapter3", Stage.Loaded);
+    }
+
+    [Fact]
+    public void Without_a_microphone_step_7_still_ends_and_shows_the_next_chapter_button()
+    {
+        training_chapter2 chapter = Chapter2();
+        chapter.counter = 6;
+        Microphone.devices = new string[0];
+        try
+        {
+            Assert.True(Task.Run(chapter.next_feature).Wait(5000));
+        }
+        finally
+        {
+            Microphone.devices = new[] { "Microphone" };
+        }
+        Stage.Shown(chapter.button_next_chapter);
+        Stage.Hidden(chapter.button_next);
     }
 
     [Fact]

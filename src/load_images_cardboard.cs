@@ -38,9 +38,9 @@ public class load_images_cardboard : MonoBehaviour {
 				// With ten or more files, "e1." becomes "e01." and so on, so that "e10." sorts
 				// after "e9." in the string sort below. For example "slide10" and "slide2" would
 				// otherwise sort before "slide2".
-				for (int j = 1; j <= 9; j++) replace = replace.Replace (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("e", j), "."), Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("e0", j), "."));
+				for (int j = 1; j <= 9; j++) replace = replace.Replace ("e" + j + ".", "e0" + j + ".");
 			}
-			string image_url = Boo.Lang.Runtime.RuntimeServices.op_Addition ("file:///", replace);
+			string image_url = "file:///" + replace;
 			// Needs every path to be at least five characters long, or Substring throws.
 			string end_image_meta = fileEntries [i].Substring (UnityScript.Lang.Extensions.get_length(fileEntries [i]) - 5);
 			if (end_image_meta != ".meta") url.Push (image_url);

@@ -19,7 +19,7 @@ public class logo_database : MonoBehaviour {
 		if (www.error == null) {
 			Renderer renderer = GetComponent<Renderer> ();
 			renderer.material.mainTexture = www.texture;
-		} else Debug.Log (Boo.Lang.Runtime.RuntimeServices.op_Addition ("WWW Error: ", www.error));
+		} else Debug.Log ("WWW Error: " + www.error);
 	}
 
 

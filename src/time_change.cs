@@ -24,7 +24,7 @@ public class time_change : MonoBehaviour {
 		secs_to_string = ((scene_time_secs)).ToString();
 		// The "{0:00}" format pads numbers only, so it is given the two ints and 75 s displays as
 		// "01:15"; secs_to_string is padded by hand.
-		if (scene_time_secs < 10) secs_to_string = Boo.Lang.Runtime.RuntimeServices.op_Addition("0", secs_to_string);
+		if (scene_time_secs < 10) secs_to_string = "0" + secs_to_string;
 		scene_time_string = String.Format("{0:00}:{1:00}", scene_time_mins, scene_time_secs);
 		GetComponent<TextMesh>().text = scene_time_string;
 	}

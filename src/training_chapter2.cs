@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
@@ -59,7 +57,7 @@ public class training_chapter2 : MonoBehaviour
                     // one makes Find return null and this loop throws partway.
                     for (int i = 1; i <= 65; i++)
                     {
-                        var quad_name = RuntimeServices.op_Addition("Quad", i.ToString());
+                        var quad_name = "Quad" + i;
                         GameObject.Find(quad_name).GetComponent<Renderer>().enabled = true;
                         // Removing the heatmap component leaves each quad drawn in its current
                         // state, freezing the map before the room turns grey.

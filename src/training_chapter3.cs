@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;

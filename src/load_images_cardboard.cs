@@ -27,14 +27,14 @@ public class load_images_cardboard : MonoBehaviour {
 		System.Array.Sort (fileEntries, StringComparer.Ordinal);
 		string firstItem = default(string);
 		int create_bool = default(int);
-		if (UnityScript.Lang.Extensions.get_length(fileEntries) > 0) {
+		if (fileEntries.Length > 0) {
 			firstItem = fileEntries [0];
 			create_bool = firstItem.IndexOf ("e1.");
 		}
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(fileEntries); i++) {
+		for (int i = 0; i < fileEntries.Length; i++) {
 			string replace = fileEntries [i];
 			replace = replace.Replace ("\\", "/");
-			if (UnityScript.Lang.Extensions.get_length(fileEntries) >= 10) {
+			if (fileEntries.Length >= 10) {
 				// With ten or more files, "e1." becomes "e01." and so on, so that "e10." sorts
 				// after "e9." in the string sort below. For example "slide10" and "slide2" would
 				// otherwise sort before "slide2".
@@ -42,12 +42,12 @@ public class load_images_cardboard : MonoBehaviour {
 			}
 			string image_url = "file:///" + replace;
 			// Needs every path to be at least five characters long, or Substring throws.
-			string end_image_meta = fileEntries [i].Substring (UnityScript.Lang.Extensions.get_length(fileEntries [i]) - 5);
+			string end_image_meta = fileEntries [i].Substring (fileEntries [i].Length - 5);
 			if (end_image_meta != ".meta") url.Push (image_url);
 		}
 		// The padding is only undone when the first listed file contains "e1." past index 0. This
 		// assumes the first nine sorted URLs are the padded "e01." to "e09." entries.
-		if ((UnityScript.Lang.Extensions.get_length(fileEntries) >= 10 && create_bool > 0)) {
+		if ((fileEntries.Length >= 10 && create_bool > 0)) {
 			url.Sort ();
 			image_string0 = ((string)(url [0]));
 			image_string1 = ((string)(url [1]));

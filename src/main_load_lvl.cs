@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class main_load_lvl : MonoBehaviour {
@@ -36,37 +35,37 @@ public class main_load_lvl : MonoBehaviour {
 			// gazing at t=10.9 gives b=10 and c=13, so the room loads at t=13.0, after about 2.1
 			// s.
 			nextUsage = (int)Time.time;
-			if (((int) UnityBuiltins.parseInt(nextUsage)) >= ((int) UnityBuiltins.parseInt(c))) SceneManager.LoadScene("pres_room_2");
+			if (nextUsage >= c) SceneManager.LoadScene("pres_room_2");
 		}
 		if (a == 3) {
 			delay = 3;
 			c = b + delay;
 			nextUsage = (int)Time.time;
-			if (((int) UnityBuiltins.parseInt(nextUsage)) >= ((int) UnityBuiltins.parseInt(c))) SceneManager.LoadScene("wedding_room");
+			if (nextUsage >= c) SceneManager.LoadScene("wedding_room");
 		}
 		if (a == 4) {
 			delay = 3;
 			c = b + delay;
 			nextUsage = (int)Time.time;
-			if (((int) UnityBuiltins.parseInt(nextUsage)) >= ((int) UnityBuiltins.parseInt(c))) SceneManager.LoadScene("interview_room_1");
+			if (nextUsage >= c) SceneManager.LoadScene("interview_room_1");
 		}
 		if (a == 5) {
 			delay = 3;
 			c = b + delay;
 			nextUsage = (int)Time.time;
-			if (((int) UnityBuiltins.parseInt(nextUsage)) >= ((int) UnityBuiltins.parseInt(c))) SceneManager.LoadScene("stats_room");
+			if (nextUsage >= c) SceneManager.LoadScene("stats_room");
 		}
 		if (a == 6) {
 			delay = 3;
 			c = b + delay;
 			nextUsage = (int)Time.time;
-			if (((int) UnityBuiltins.parseInt(nextUsage)) >= ((int) UnityBuiltins.parseInt(c))) SceneManager.LoadScene("Training/training_room_chapter0");
+			if (nextUsage >= c) SceneManager.LoadScene("Training/training_room_chapter0");
 		}
 		if (a == 7) {
 			delay = 3;
 			c = b + delay;
 			nextUsage = (int)Time.time;
-			if (((int) UnityBuiltins.parseInt(nextUsage)) >= ((int) UnityBuiltins.parseInt(c))) SceneManager.LoadScene("pres_room_1");
+			if (nextUsage >= c) SceneManager.LoadScene("pres_room_1");
 		}
 	}
 

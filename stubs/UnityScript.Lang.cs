@@ -1,5 +1,5 @@
-// Plain stand-in for the UnityScript runtime (UnityScript.Lang) that the converted scripts call:
-// its growable Array, the length helpers, and parseInt.
+// Plain stand-in for the UnityScript runtime (UnityScript.Lang) that the scripts call:
+// its growable Array.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -18,16 +18,5 @@ namespace UnityScript.Lang
 
         public void Push(object value) => items.Add(value);
         public void Sort() => items.Sort();
-    }
-
-    public static class Extensions
-    {
-        public static int get_length(System.Array array) => array.Length;
-        public static int get_length(string text) => text.Length;
-    }
-
-    public static class UnityBuiltins
-    {
-        public static int parseInt(int value) => value;
     }
 }

@@ -21,15 +21,13 @@ public class load_images_cardboard : MonoBehaviour {
 	public Texture2D slide_texture;
 
 	public virtual void Start() {
-		System.IO.DirectoryInfo info = System.IO.Directory.CreateDirectory ("sdcard/PriroDor");
+		System.IO.Directory.CreateDirectory ("sdcard/PriroDor");
 		string[] fileEntries = System.IO.Directory.GetFiles ("sdcard/PriroDor");
 		// GetFiles lists in no set order; sorted by name, Slide1 comes first and the slides show in order.
 		System.Array.Sort (fileEntries, StringComparer.Ordinal);
-		string firstItem = default(string);
-		int create_bool = default(int);
+		int create_bool = 0;
 		if (fileEntries.Length > 0) {
-			firstItem = fileEntries [0];
-			create_bool = firstItem.IndexOf ("e1.");
+			create_bool = fileEntries [0].IndexOf ("e1.");
 		}
 		for (int i = 0; i < fileEntries.Length; i++) {
 			string replace = fileEntries [i];
@@ -94,7 +92,6 @@ public class load_images_cardboard : MonoBehaviour {
 	/// round has 7 steps, then later rounds cycle through the files only.
 	/// </summary>
 	public virtual void load_image() {
-		WWW image = new WWW (string.Empty);
 		if (slide_toggle_round == 0) {
 			// The inner loop only matters when i == num_trigger. The earlier passes just overwrite
 			// the texture with built-in slides.
@@ -106,22 +103,17 @@ public class load_images_cardboard : MonoBehaviour {
 					Destroy (slide_texture);
 					slide_texture = new Texture2D (4, 4, TextureFormat.DXT1, false);
 					GetComponent<Renderer> ().material.mainTexture = slide_texture;
-					image = ((WWW)(image_array [index_section]));
+					WWW image = ((WWW)(image_array [index_section]));
 					image.LoadImageIntoTexture (((Texture2D)(GetComponent<Renderer> ().material.mainTexture)));
 				} else {
-					Texture2D image_load_images = default(Texture2D);
 					if (i == 0) {
-						image_load_images = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE1", typeof(Texture2D))));
-						GetComponent<Renderer> ().material.mainTexture = image_load_images;
+						GetComponent<Renderer> ().material.mainTexture = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE1", typeof(Texture2D))));
 					} else if (i == 1) {
-						image_load_images = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE2", typeof(Texture2D))));
-						GetComponent<Renderer> ().material.mainTexture = image_load_images;
+						GetComponent<Renderer> ().material.mainTexture = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE2", typeof(Texture2D))));
 					} else if (i == 2) {
-						image_load_images = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE3", typeof(Texture2D))));
-						GetComponent<Renderer> ().material.mainTexture = image_load_images;
+						GetComponent<Renderer> ().material.mainTexture = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE3", typeof(Texture2D))));
 					} else if (i == 3) {
-						image_load_images = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE4", typeof(Texture2D))));
-						GetComponent<Renderer> ().material.mainTexture = image_load_images;
+						GetComponent<Renderer> ().material.mainTexture = ((Texture2D)(Resources.Load ("inRoom_pres_SLIDE4", typeof(Texture2D))));
 					}
 				}
 			}
@@ -138,7 +130,7 @@ public class load_images_cardboard : MonoBehaviour {
 					Destroy (slide_texture);
 					slide_texture = new Texture2D (4, 4, TextureFormat.DXT1, false);
 					GetComponent<Renderer> ().material.mainTexture = slide_texture;
-					image = ((WWW)(image_array [num_trigger]));
+					WWW image = ((WWW)(image_array [num_trigger]));
 					image.LoadImageIntoTexture (((Texture2D)(GetComponent<Renderer> ().material.mainTexture)));
 				}
 			}

@@ -23,7 +23,7 @@ public class reduce_volume_conf : MonoBehaviour {
 	}
 
 	public virtual IEnumerator decrease_volume_trigger() {
-		yield return new WaitForSeconds((float)(4));
+		yield return new WaitForSeconds(4);
 		start_time = (int)Time.time;
 		audio_trigger = 1;
 	}

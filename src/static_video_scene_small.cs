@@ -20,7 +20,7 @@ public class static_video_scene_small : MonoBehaviour {
 	public virtual void Update() {
 		if (e == 1) {
 			if (static_selected_cursor == 0) GameObject.Find("Gaze Pointer Cursor Rotate").GetComponent<Renderer>().enabled = true;
-			if ((Input.GetMouseButtonDown(0) || (Time.time - reset_time_quit_app > (float)(2.5)))) {
+			if ((Input.GetMouseButtonDown(0) || (Time.time - reset_time_quit_app > 2.5f))) {
 				static_selected_cursor = 1;
 				GameObject.Find("static_image").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("video_plane").GetComponent<Renderer>().enabled = false;

@@ -20,8 +20,8 @@ public class time_change : MonoBehaviour {
 		// are not capped, so 75 s shows as "01:15".
 		scene_time_mins = (int)((Time.time - reset_time)/60);
 		scene_time_secs = (int)((Time.time - reset_time)%60);
-		mins_to_string = ((scene_time_mins)).ToString();
-		secs_to_string = ((scene_time_secs)).ToString();
+		mins_to_string = scene_time_mins.ToString();
+		secs_to_string = scene_time_secs.ToString();
 		// The "{0:00}" format pads numbers only, so it is given the two ints and 75 s displays as
 		// "01:15"; secs_to_string is padded by hand.
 		if (scene_time_secs < 10) secs_to_string = "0" + secs_to_string;

@@ -108,7 +108,7 @@ public class training_chapter2 : MonoBehaviour
                                     // arrives, for at most a second: with no working microphone
                                     // the position stays 0.
                                     float mic_wait_start = Time.realtimeSinceStartup;
-                                    while (!!!(Microphone.GetPosition(null) > 0) && Time.realtimeSinceStartup - mic_wait_start < 1)
+                                    while (Microphone.GetPosition(null) <= 0 && Time.realtimeSinceStartup - mic_wait_start < 1)
                                     {
                                     }
 

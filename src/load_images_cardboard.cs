@@ -25,27 +25,27 @@ public class load_images_cardboard : MonoBehaviour {
 		string[] fileEntries = System.IO.Directory.GetFiles ("sdcard/PriroDor");
 		// GetFiles lists in no set order; sorted by name, Slide1 comes first and the slides show in order.
 		System.Array.Sort (fileEntries, StringComparer.Ordinal);
-		int create_bool = 0;
+		int e1_index = 0;
 		if (fileEntries.Length > 0) {
-			create_bool = fileEntries [0].IndexOf ("e1.");
+			e1_index = fileEntries [0].IndexOf ("e1.");
 		}
 		for (int i = 0; i < fileEntries.Length; i++) {
-			string replace = fileEntries [i];
-			replace = replace.Replace ("\\", "/");
+			string path = fileEntries [i];
+			path = path.Replace ("\\", "/");
 			if (fileEntries.Length >= 10) {
 				// With ten or more files, "e1." becomes "e01." and so on, so that "e10." sorts
 				// after "e9." in the string sort below. For example "slide10" and "slide2" would
 				// otherwise sort before "slide2".
-				for (int j = 1; j <= 9; j++) replace = replace.Replace ("e" + j + ".", "e0" + j + ".");
+				for (int j = 1; j <= 9; j++) path = path.Replace ("e" + j + ".", "e0" + j + ".");
 			}
-			string image_url = "file:///" + replace;
+			string image_url = "file:///" + path;
 			// Needs every path to be at least five characters long, or Substring throws.
 			string end_image_meta = fileEntries [i].Substring (fileEntries [i].Length - 5);
 			if (end_image_meta != ".meta") url.Push (image_url);
 		}
 		// The padding is only undone when the first listed file contains "e1." past index 0. This
 		// assumes the first nine sorted URLs are the padded "e01." to "e09." entries.
-		if ((fileEntries.Length >= 10 && create_bool > 0)) {
+		if ((fileEntries.Length >= 10 && e1_index > 0)) {
 			url.Sort ();
 			image_string0 = ((string)(url [0]));
 			image_string1 = ((string)(url [1]));

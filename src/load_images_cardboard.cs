@@ -34,8 +34,8 @@ public class load_images_cardboard : MonoBehaviour {
 			path = path.Replace ("\\", "/");
 			if (fileEntries.Length >= 10) {
 				// With ten or more files, "e1." becomes "e01." and so on, so that "e10." sorts
-				// after "e9." in the string sort below. For example "slide10" and "slide2" would
-				// otherwise sort before "slide2".
+				// after "e9." in the string sort below. For example "slide10" would otherwise sort
+				// before "slide2".
 				for (int j = 1; j <= 9; j++) path = path.Replace ("e" + j + ".", "e0" + j + ".");
 			}
 			string image_url = "file:///" + path;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the gaze menu of rooms, its direct loaders and the exit button.</summary>
+/// <summary>The gaze menu of rooms, its direct loaders and the exit button.</summary>
 public class MenuTests : IDisposable
 {
     int quits;

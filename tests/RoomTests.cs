@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 to 9: the presentation rooms' slides, logo, sound, volume fade, video and timer.</summary>
+/// <summary>The presentation rooms' slides, logo, sound, volume fade, video and timer.</summary>
 public class RoomTests
 {
     /// <summary>

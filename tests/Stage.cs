@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Sets up a job's objects as its scene holds them and runs them through the stand-in's player loop.
+/// Sets up a script's objects as its scene holds them and runs them through the stand-in's player loop.
 /// </summary>
 static class Stage
 {

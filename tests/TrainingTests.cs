@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 10 to 18: the training menu, its six chapters and the two purchase gates.</summary>
+/// <summary>The training menu, its six chapters and the two purchase gates.</summary>
 public class TrainingTests
 {
     static readonly string[] covers = { "training_cover", "wedding_cover", "VS_HQ_cover", "large_conf_cover" };

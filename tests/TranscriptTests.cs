@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 19: the speech transcripts.</summary>
+/// <summary>The speech transcripts.</summary>
 public class TranscriptTests
 {
     static void AssertPage(transcript_read reader, string speech, int page)
